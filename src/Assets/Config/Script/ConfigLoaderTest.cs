@@ -8,5 +8,12 @@ public class ConfigLoaderTest : MonoBehaviour
 
 	void Start ()
 	{
+		LocalConfig localConfig = ConfigParser.ParseLocalConfig(localConfigFile);
+		Debug.Log("Application name: " + localConfig.applicationName);
+		Debug.Log("Remote config URL: " + localConfig.remoteConfigUrl);
+		foreach(MediaElement element in ConfigParser.ParseRemoteConfig(localConfig, configFile).mediaElements)
+		{
+			Debug.Log("Media element " + element.id + ": image " + element.imageUrl + ", link " + element.link);
+		}
 	}
 }

@@ -7,6 +7,7 @@ namespace HHConfig
 	public class ConfigLoader : MonoBehaviour
 	{
 		private const string LocalConfigFilename = "LocalConfig";
+		private const string DefaultConfigFilename = "DefaultConfig";
 		private LocalConfig localConfig;
 		private RemoteConfig remoteConfig;
 		private static ConfigLoader instance;
@@ -77,7 +78,7 @@ namespace HHConfig
 
 		void LoadDefaultConfig()
 		{
-		
+			remoteConfig = ConfigParser.ParseRemoteConfig(localConfig, Resources.Load<TextAsset>(DefaultConfigFilename));
 		}
 	}
 }

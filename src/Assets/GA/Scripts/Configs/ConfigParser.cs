@@ -54,7 +54,7 @@ namespace HHConfig
 		public static RemoteConfig ParseRemoteConfig(LocalConfig localConfig, TextAsset remoteConfigTextAsset)
 		{
 
-			return default(RemoteConfig);
+			return ParseRemoteConfig(localConfig, remoteConfigTextAsset.text);
 		}
 
 		/// <summary>

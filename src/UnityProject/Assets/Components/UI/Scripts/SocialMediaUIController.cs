@@ -28,6 +28,7 @@ public class SocialMediaUIController : MonoBehaviour {
 	void Start () 
 	{
 		configLoader = ConfigLoader.Instance;
+		StartCoroutine(ShowHippoPopupWhenConfigLoaded());
 	}
 
 
@@ -73,6 +74,15 @@ public class SocialMediaUIController : MonoBehaviour {
 	
 	
 	#region Hippo Popup Code
+	private IEnumerator ShowHippoPopupWhenConfigLoaded()
+	{
+		while(configLoader.RemoteConfig == null)
+		{
+			yield return null;
+		}
+		DisplayHippoPopup(true);
+	}
+	
 	private void OnTextureLoaded_HippoPopup(Texture texture)
 	{
 		HippoPopupLoaded = true;
