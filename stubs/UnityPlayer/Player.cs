@@ -19,16 +19,28 @@ public static class Player
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			switch (words.FirstOrDefault())
+			try
 			{
-				case null: break;
-				case "show": Console.Write(Show()); break;
-				case "click": Click(int.Parse(words[1])); break;
-				case "hover": Hover(words.Length > 1 ? int.Parse(words[1]) : -1); break;
-				case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture), Frame); break;
-				case "quit": return;
-				default: Console.WriteLine("Commands: show, click N, hover [N], wait SECONDS, quit"); break;
+				Command(words);
 			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine("Commands: show, click N, hover [N], wait SECONDS, quit (N from the last show)");
+			}
+		}
+	}
+
+	static void Command(string[] words)
+	{
+		switch (words.FirstOrDefault())
+		{
+			case null: break;
+			case "show": Console.Write(Show()); break;
+			case "click": Click(int.Parse(words[1])); break;
+			case "hover": Hover(words.Length > 1 ? int.Parse(words[1]) : -1); break;
+			case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture), Frame); break;
+			case "quit": Environment.Exit(0); break;
+			default: throw new FormatException();
 		}
 	}
 

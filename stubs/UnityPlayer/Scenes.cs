@@ -49,6 +49,7 @@ public static class Scenes
 		ui.menuPanel = Make("Menu", root).transform;
 		ui.other = Add<UISprite>("Background", ui.menuPanel);
 		ui.other.width = 500;
+		ui.other.spriteName = "Panel";
 		Button<UIButton>("Upgrades Button", ui.menuPanel, ui, "ShowUpgrades");
 		Button<UIButton>("Managers Button", ui.menuPanel, ui, "ShowManagers");
 		Button<UIButton>("Achievements Button", ui.menuPanel, ui, "ShowAchievements");
@@ -107,6 +108,7 @@ public static class Scenes
 		manager.icon = Add<UISprite>("Icon", manager.transform);
 		manager.price = Add<UILabel>("Price", manager.transform);
 		manager.checkmark = Add<UISprite>("Check", manager.transform);
+		manager.checkmark.spriteName = "Check";
 		ui.managerUI = manager.gameObject;
 
 		AchievementButton achievement = Make("Achievement", prefabs, typeof(AchievementButton), typeof(UISprite), typeof(UIButton)).GetComponent<AchievementButton>();
@@ -120,6 +122,7 @@ public static class Scenes
 		upgrade.icon = Add<UISprite>("Icon", upgrade.transform);
 		upgrade.price = Add<UILabel>("Price", upgrade.transform);
 		upgrade.checkmark = Add<UISprite>("Check", upgrade.transform);
+		upgrade.checkmark.spriteName = "Check";
 		ui.upgradeUI = upgrade.gameObject;
 	}
 
