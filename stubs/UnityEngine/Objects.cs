@@ -224,7 +224,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Run(float seconds, float deltaTime = 0.02f)
+		public static void Run(float seconds, float deltaTime)
 		{
 			for (float t = 0; t < seconds - deltaTime / 2; t += deltaTime) Step(deltaTime);
 		}
