@@ -184,6 +184,7 @@ public class MainSceneTests : Play
 	[Theory]
 	[InlineData(null, null, "https://www.facebook.com/AdVentureCapitalist?from=webplayer", "")]
 	[InlineData("", null, "https://www.facebook.com/AdVentureCapitalist", "No text file found")]
+	[InlineData("Service temporarily unavailable", null, "https://www.facebook.com/AdVentureCapitalist", "Unable to parse remote config")]
 	[InlineData(null, "file:///missing/RemoteConfig.xml", "https://www.facebook.com/AdVentureCapitalist", "Unable to load remote config")]
 	public void TheConfigLoaderFallsBackToTheDefaultConfig(string text, string url, string facebook, string logged)
 	{

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Xml;
 
 namespace HHConfig
 {
@@ -72,7 +73,15 @@ namespace HHConfig
 			}
 			else
 			{
-				remoteConfig = ConfigParser.ParseRemoteConfig(localConfig, www.text);
+				try
+				{
+					remoteConfig = ConfigParser.ParseRemoteConfig(localConfig, www.text);
+				}
+				catch(XmlException e)
+				{
+					Debug.LogError("Unable to parse remote config: " + e.Message);
+					LoadDefaultConfig();
+				}
 			}
 		}
 
