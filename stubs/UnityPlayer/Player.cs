@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 
 public static class Player
@@ -38,7 +39,11 @@ public static class Player
 			case "show": Console.Write(Show()); break;
 			case "click": Click(int.Parse(words[1])); break;
 			case "hover": Hover(words.Length > 1 ? int.Parse(words[1]) : -1); break;
-			case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture), Frame); break;
+			case "wait":
+				float seconds = float.Parse(words[1], CultureInfo.InvariantCulture);
+				Thread.Sleep((int)(seconds * 1000));
+				Engine.Run(seconds, Frame);
+				break;
 			case "quit": Environment.Exit(0); break;
 			default: throw new FormatException();
 		}
