@@ -1,6 +1,6 @@
 using Xunit;
 
-// J22: the ConfigLoaderTest scene logs what it parsed from its two config files
+// The ConfigLoaderTest scene logs what it parsed from its two config files
 public class ConfigLoaderTestSceneTests : Play
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J1-J3: the OnGUI screen of the GUITest scene
+// The OnGUI screen of the GUITest scene
 public class GUITestSceneTests : Play
 {
 	GUITest Gui => Find<GUITest>();

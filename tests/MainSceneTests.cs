@@ -4,7 +4,7 @@ using HHConfig;
 using UnityEngine;
 using Xunit;
 
-// J4-J16: the NGUI screen of the Main scene
+// The NGUI screen of the Main scene
 public class MainSceneTests : Play
 {
 	static int Count(string text) => Regex.Matches(Show(), Regex.Escape(text)).Count;

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J17-J21: the Sprites scene
+// The Sprites scene
 public class SpritesSceneTests : Play
 {
 	public SpritesSceneTests()
