@@ -117,7 +117,7 @@ namespace HHConfig
 				xdoc = XDocument.Load(reader);
 			}
 			
-			return xdoc.Root;;
+			return xdoc.Root;
 		
 		}
 		
